@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Class name differs from the file name, and it adds no behaviour.
+/// </summary>
+public class StruttureDati : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
