@@ -1,0 +1,36 @@
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class LetturaXMLTests {
+
+	static LetturaXML Lettura(string nome) {
+		string percorso = Path.GetTempFileName();
+		File.WriteAllText(percorso, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\n<devices>\n"
+			+ "<elem><nome>Flag Post</nome><descrizione>Primo</descrizione><detProget>RFID</detProget></elem>\n"
+			+ "<elem><nome>Centralino</nome><descrizione>Secondo</descrizione><detProget>Radio</detProget></elem>\n</devices>");
+		return new LetturaXML(percorso) { NomeDaCercare = nome };
+	}
+
+	[Fact]
+	public void TrovaDescrizioneEDettagliDelDispositivo() {
+		LetturaXML lettura = Lettura("Centralino");
+		Assert.True(lettura.Leggi());
+		Assert.Equal("Secondo", lettura.Descr);
+		Assert.Equal("Radio", lettura.Dett);
+	}
+
+	[Fact]
+	public void UnNomeAssenteDaFalsoEIlTestoDiAvviso() {
+		LetturaXML lettura = Lettura("Smart Barrier");
+		Assert.False(lettura.Leggi());
+		Assert.Equal("Assicurati di aver letto dal file XML", lettura.Descr);
+		Assert.Equal("Assicurati di aver letto dal file XML", lettura.Dett);
+	}
+
+	[Fact]
+	public void UnPercorsoVuotoDaFalso() {
+		Assert.False(new LetturaXML("") { NomeDaCercare = "Flag Post" }.Leggi());
+	}
+}
