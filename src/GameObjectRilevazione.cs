@@ -49,6 +49,10 @@ public class GameObjectRilevazione : MonoBehaviour {
 		status = !status;
 	}
 
+	void OnDestroy () {
+		if (t != null) t.Dispose();
+	}
+
 	void Azionabile () {
 		dentro = true;
 	}

@@ -62,8 +62,8 @@ class LetturaXML {
 		// An empty path skips reading and returns false.
 		if ( _path != String.Empty) {
 
-			// A missing file throws here, and the reader is never closed.
-			XmlTextReader csr = new XmlTextReader(_path);
+			// A missing file throws here; the reader is closed when this block ends, even on a throw.
+			using XmlTextReader csr = new XmlTextReader(_path);
 			csr.XmlResolver = null;
 			/*
 			 * Passando questo metodo si final all'interno del documento XML una volta letto

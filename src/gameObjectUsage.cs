@@ -43,9 +43,12 @@ public class gameObjectUsage : MonoBehaviour {
 			preso = false;
 			gameObject.GetComponentInChildren<Light>().color = Color.green;
 			gameObject.GetComponentsInChildren<Renderer>()[1].material.color = Color.green;
-			// Resets blinking so the light stays on when put back.
-			status = true;
-			t.Enabled=false;
+			// Resets blinking so the light stays on when put back; under the lock, a late tick
+			// cannot undo it.
+			lock (t) {
+				status = true;
+				t.Enabled=false;
+			}
 			gameObject.audio.enabled = false;
 		}
 
@@ -62,7 +65,13 @@ public class gameObjectUsage : MonoBehaviour {
 
 
 	void AccendiSpegni(System.Object source, ElapsedEventArgs e) {
-		status = !status;
+		lock (t) {
+			if (t.Enabled) status = !status;
+		}
+	}
+
+	void OnDestroy () {
+		if (t != null) t.Dispose();
 	}
 	
 	void Azionabile () {

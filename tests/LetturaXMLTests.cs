@@ -5,8 +5,10 @@ using Xunit;
 
 public class LetturaXMLTests {
 
+	static string percorso;
+
 	static LetturaXML Lettura(string nome) {
-		string percorso = Path.GetTempFileName();
+		percorso = Path.GetTempFileName();
 		File.WriteAllText(percorso, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\n<devices>\n"
 			+ "<elem><nome>Flag Post</nome><descrizione>Primo</descrizione><detProget>RFID</detProget></elem>\n"
 			+ "<elem><nome>Centralino</nome><descrizione>Secondo</descrizione><detProget>Radio</detProget></elem>\n</devices>");
@@ -19,6 +21,8 @@ public class LetturaXMLTests {
 		Assert.True(lettura.Leggi());
 		Assert.Equal("Secondo", lettura.Descr);
 		Assert.Equal("Radio", lettura.Dett);
+		// Il file non resta aperto dopo la lettura.
+		new FileStream(percorso, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 	}
 
 	[Fact]
