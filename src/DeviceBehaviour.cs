@@ -17,7 +17,7 @@ public class DeviceBehaviour : MonoBehaviour {
 	/// <summary>
 	/// Static, so GUISmartVeicoli reads the layout of whichever device was read last.
 	/// </summary>
-	public static Device decive = new Device();
+	public static Device device = new Device();
 
 	public Vector2 scrollPosDescr;
 	public Vector2 scrollPosDett; 
@@ -36,14 +36,14 @@ public class DeviceBehaviour : MonoBehaviour {
 		if ( showGUI ) {
 
 			// Both texts are measured at the same width so the two scroll areas share one height.
-			float descrAltezza = customGUIstyle.CalcHeight( new GUIContent(decive.Descrizione), decive.TxtAreaW);
-			float dettAltezza = customGUIstyle.CalcHeight( new GUIContent(decive.Dettagli), decive.TxtAreaW);
+			float descrAltezza = customGUIstyle.CalcHeight( new GUIContent(device.Descrizione), device.TxtAreaW);
+			float dettAltezza = customGUIstyle.CalcHeight( new GUIContent(device.Dettagli), device.TxtAreaW);
 			float txtAreaHeight = DetAltezzaMax( descrAltezza, dettAltezza);
 			// The box is twice the taller text, leaving margin; a 120 px text gives a 240 px area.
-			decive.TxtAreaH = 2*txtAreaHeight;
+			device.TxtAreaH = 2*txtAreaHeight;
 
-			Rect posDescrArea = new Rect(30, 20+decive.TxtDeviceH+decive.LblH, decive.TxtAreaW, decive.TxtAreaH);
-			Rect posDettArea = new Rect(60+decive.TxtAreaW, decive.TxtDeviceH+decive.LblH+20, decive.TxtAreaW, decive.TxtAreaH);
+			Rect posDescrArea = new Rect(30, 20+device.TxtDeviceH+device.LblH, device.TxtAreaW, device.TxtAreaH);
+			Rect posDettArea = new Rect(60+device.TxtAreaW, device.TxtDeviceH+device.LblH+20, device.TxtAreaW, device.TxtAreaH);
 
 			GUI.skin = mySkin;
 			// Rects below are relative to this area, so the side-by-side columns sit at x 30 and x
@@ -51,22 +51,22 @@ public class DeviceBehaviour : MonoBehaviour {
 			GUILayout.BeginArea(globalPos);
 			
 			GUI.Box(globalPos, GUIContent.none );
-			GUI.TextField(new Rect(30, 20, decive.TxtDeviceW, decive.TxtDeviceH), decive.Nome);
+			GUI.TextField(new Rect(30, 20, device.TxtDeviceW, device.TxtDeviceH), device.Nome);
 
 			GUILayout.BeginArea(posDescrArea);
 				scrollPosDescr = GUILayout.BeginScrollView(scrollPosDescr, GUILayout.Width(posDescrArea.width) , GUILayout.Height(posDescrArea.height));
-					GUILayout.TextArea(decive.Descrizione);
+					GUILayout.TextArea(device.Descrizione);
 				GUILayout.EndScrollView();
 			GUILayout.EndArea();
 
 			GUILayout.BeginArea(posDettArea);
 				scrollPosDett = GUILayout.BeginScrollView(scrollPosDett, GUILayout.Width(posDettArea.width) , GUILayout.Height(posDettArea.height));
-					GUILayout.TextArea(decive.Dettagli);
+					GUILayout.TextArea(device.Dettagli);
 				GUILayout.EndScrollView();
 			GUILayout.EndArea();
 
-			GUI.Label(new Rect(30, decive.TxtDeviceH+20+5, decive.LblW, decive.LblH), "Descrizione" );
-			GUI.Label(new Rect( 90+decive.TxtAreaW, decive.TxtDeviceH+20+5, decive.LblW, decive.LblH), "Dettagli di Progettazione" );
+			GUI.Label(new Rect(30, device.TxtDeviceH+20+5, device.LblW, device.LblH), "Descrizione" );
+			GUI.Label(new Rect( 90+device.TxtAreaW, device.TxtDeviceH+20+5, device.LblW, device.LblH), "Dettagli di Progettazione" );
 			GUILayout.EndArea();
 		}
 		else return;
@@ -82,7 +82,7 @@ public class DeviceBehaviour : MonoBehaviour {
 		LetturaXML letturaXML = new LetturaXML(percorsoFileXML);
 		letturaXML.NomeDaCercare = nomeDaCercare;
 		if (letturaXML.Leggi()) {
-			decive = new Device(nomeDaCercare, letturaXML.Descr, letturaXML.Dett);
+			device = new Device(nomeDaCercare, letturaXML.Descr, letturaXML.Dett);
 			showGUI = true;
 		}
 	}

@@ -15,7 +15,7 @@ public class GUIContatti : MonoBehaviour {
 	/// <summary>
 	/// Null until a successful read, and OnGUI dereferences it only while showGUI is true.
 	/// </summary>
-	private Device decive;
+	private Device device;
 	private string descrizione;
 	private bool showGUI;
 
@@ -31,21 +31,21 @@ public class GUIContatti : MonoBehaviour {
 	
 		if ( showGUI ) {
 
-			float descrAltezza = customGUIstyle.CalcHeight( new GUIContent(decive.Descrizione), decive.TxtAreaW);
+			float descrAltezza = customGUIstyle.CalcHeight( new GUIContent(device.Descrizione), device.TxtAreaW);
 			// Unlike DeviceBehaviour the height is not doubled, since only one column is drawn.
-			decive.TxtAreaH = descrAltezza;
+			device.TxtAreaH = descrAltezza;
 			// Double width because the single description takes the place of both columns.
-			Rect posDescrArea = new Rect(30, 30+decive.TxtDeviceH, 2*decive.TxtAreaW, decive.TxtAreaH);
+			Rect posDescrArea = new Rect(30, 30+device.TxtDeviceH, 2*device.TxtAreaW, device.TxtAreaH);
 
 			GUI.skin = mySkin;
 			GUILayout.BeginArea(globalPos);
 			
 			GUI.Box(globalPos, GUIContent.none );
-			GUI.TextField(new Rect(30, 20, decive.TxtDeviceW, decive.TxtDeviceH), decive.Nome);
+			GUI.TextField(new Rect(30, 20, device.TxtDeviceW, device.TxtDeviceH), device.Nome);
 
 			GUILayout.BeginArea(posDescrArea);
 				scrollPosDescr = GUILayout.BeginScrollView(scrollPosDescr, GUILayout.Width(posDescrArea.width) , GUILayout.Height(posDescrArea.height));
-					GUILayout.TextArea(decive.Descrizione);
+					GUILayout.TextArea(device.Descrizione);
 				GUILayout.EndScrollView();
 			GUILayout.EndArea();
 
@@ -63,7 +63,7 @@ public class GUIContatti : MonoBehaviour {
 		LetturaXML letturaXML = new LetturaXML(percorsoFileXML);
 		letturaXML.NomeDaCercare = nomeDaCercare;
 		if (letturaXML.Leggi()) {
-			decive = new Device(nomeDaCercare, letturaXML.Descr, letturaXML.Dett);
+			device = new Device(nomeDaCercare, letturaXML.Descr, letturaXML.Dett);
 			showGUI = true;
 			Debug.Log("trovato");
 		}

@@ -10,7 +10,7 @@ public class GUISmartVeicoli : MonoBehaviour {
 	private Rect posCounter;
 	public GUISkin mySkin;
 	public GUIStyle customGUIstyle;
-	private Device decive;
+	private Device device;
 	private bool showGUI;
 	public static int carCounter;
 	/// <summary>
@@ -20,7 +20,7 @@ public class GUISmartVeicoli : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		decive = new Device();
+		device = new Device();
 		posCounter = new Rect(Screen.width - 150, Screen.height - 50, 150, 20);
 	}
 	
@@ -28,11 +28,11 @@ public class GUISmartVeicoli : MonoBehaviour {
 	
 		if ( showGUI ) {
 			// Layout comes from the last device read by DeviceBehaviour, not from this object.
-			decive = DeviceBehaviour.decive;
+			device = DeviceBehaviour.device;
 
-			if (decive != null) {
+			if (device != null) {
 				// Placed below the text panel: with default sizes, 2.5 times 225 gives y 562.5.
-				Rect resetButtonRect = new Rect(30, 2.5f*(decive.TxtAreaH+decive.LblH+decive.TxtDeviceH), 100, 50);
+				Rect resetButtonRect = new Rect(30, 2.5f*(device.TxtAreaH+device.LblH+device.TxtDeviceH), 100, 50);
 
 				if (GUI.Button(resetButtonRect, "Reset")) {
 					carCounter = 0;
