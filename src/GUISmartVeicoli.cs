@@ -16,7 +16,7 @@ public class GUISmartVeicoli : MonoBehaviour {
 	/// <summary>
 	/// Starts at the upper limit, so "+" does nothing until "-" has been pressed.
 	/// </summary>
-	private float speedness = (float)0.5;
+	private float speedness = 0.5f;
 
 	// Use this for initialization
 	void Start () {
@@ -63,16 +63,16 @@ public class GUISmartVeicoli : MonoBehaviour {
 					// Caps the speed at 0.5; float steps of 0.1 can leave it just under, so one
 					// more step may pass.
 					if (speedness < 0.5) {
-						speedness+=(float)0.1;
+						speedness+=0.1f;
 						GestoreAnim.velocita = (float)System.Math.Round(speedness, 2);
 					}
 				}
 
 				if (GUI.Button(new Rect(30+resetButtonRect.width*2.5f+50, resetButtonRect.yMin, 50, 50),"-")) {
 					if (speedness > 0) {
-						speedness-=(float)0.1;
+						speedness-=0.1f;
 						// Clamped to 0.1 so the barrier never stops through the speed buttons.
-						if (speedness < 0.1) speedness = (float)0.1;
+						if (speedness < 0.1) speedness = 0.1f;
 						GestoreAnim.velocita = (float)System.Math.Round(speedness, 2);
 					}
 				}

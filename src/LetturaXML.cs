@@ -76,7 +76,7 @@ class LetturaXML {
 					// entrato nel campo giusto
 					csr.Read();
 					// Matching is exact and case sensitive against the object's tag.
-					if (csr.Value.ToString() == _nomeDaCercare) {
+					if (csr.Value == _nomeDaCercare) {
 						/*
 						 * In questo modo si cerca solo nel nodo associato
 						 * al dispositivo con identico tag/nome
