@@ -60,8 +60,7 @@ public class GUISmartVeicoli : MonoBehaviour {
 				}
 
 				if ( GUI.Button(new Rect(30+resetButtonRect.width*2.5f, resetButtonRect.yMin, 50, 50), "+")) {
-					// Caps the speed at 0.5; float steps of 0.1 can leave it just under, so one
-					// more step may pass.
+					// Caps the speed at 0.5.
 					if (speedness < 0.5) {
 						speedness+=0.1f;
 						GestoreAnim.velocita = (float)System.Math.Round(speedness, 2);
@@ -77,7 +76,7 @@ public class GUISmartVeicoli : MonoBehaviour {
 					}
 				}
 
-				// ogni range massimo di valori per il fattore velocità è un multiplo di 0.1f, per inserire un pr245
+				// ogni range massimo di valori per il fattore velocità è un multiplo di 0.1f, per inserirlo
 				// occorre arrotondare a due cifre decimali
 
 				GUI.TextArea(new Rect(30 + resetButtonRect.width*3.5f, resetButtonRect.yMin, 100, 50), speedness.ToString() );

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Class name differs from the file name, and it adds no behaviour.
+/// It adds no behaviour.
 /// </summary>
 public class StruttureDati : MonoBehaviour {
 
